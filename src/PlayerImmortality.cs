@@ -1,0 +1,31 @@
+using System.Collections;
+using UnityEngine;
+
+public class PlayerImmortality : MonoBehaviour
+{
+    public SpriteRenderer spriteRenderer;
+    [SerializeField]
+    public float immortalityTime = 5;
+
+
+    public bool IsImmortal;
+
+    void Start()
+    {
+        IsImmortal = false;
+    }
+
+    public IEnumerator Immortality()
+    {
+        IsImmortal = true;
+        spriteRenderer.color = new Color32(1,0,0,1);
+
+        Physics2D.IgnoreLayerCollision(12, 11);
+        yield return new WaitForSeconds(immortalityTime);
+
+        IsImmortal = false;
+        spriteRenderer.color = new Color32 (1,1,1,1);
+        
+    }
+
+}
