@@ -31,7 +31,7 @@ public class EndScreen : MonoBehaviour
             endScreen.SetActive(true);
         }
 
-        if (playerDeath.currentHealth < 0) 
+        if (playerDeath.currentHealth <= 0) 
         {
             PauseMenu.isPaused = true;
             deadScreen.SetActive(true); 

@@ -59,7 +59,7 @@ public class PlayerDeath : MonoBehaviour
 
         healthBar.SetHealth(currentHealth);
 
-        PI.Immortality();
+        PI.StartCoroutine(PI.Immortality());
 
         if(currentHealth <= 0)
         {

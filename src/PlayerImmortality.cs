@@ -18,13 +18,14 @@ public class PlayerImmortality : MonoBehaviour
     public IEnumerator Immortality()
     {
         IsImmortal = true;
-        spriteRenderer.color = new Color32(1,0,0,1);
+        spriteRenderer.color = Color.red;
 
         Physics2D.IgnoreLayerCollision(12, 11);
         yield return new WaitForSeconds(immortalityTime);
 
         IsImmortal = false;
-        spriteRenderer.color = new Color32 (1,1,1,1);
+        spriteRenderer.color = Color.white;
+        Physics2D.IgnoreLayerCollision(12, 11, false);
         
     }
 
