@@ -85,7 +85,7 @@ public static class Host
             if (g.GetComponent<Dropdown>() is Dropdown d) s += $" [{string.Join(", ", d.options.Select(o => o.text))}] chosen {d.value}";
             if (g.GetComponent<TMP_Dropdown>() is TMP_Dropdown td) s += $" chosen {td.value}";
             if (g.GetComponent<Toggle>() is Toggle tg) s += tg.isOn ? " on" : " off";
-            if (g.GetComponent<ParticleSystem>() is ParticleSystem ps) s += $" emits {ps.emission.rateOverTime}";
+            if (g.GetComponent<ParticleSystem>() is ParticleSystem ps) s += $" emits {ps.emission.rateOverTime}{(ps.isPlaying ? ", played" : "")}";
             if (g.GetComponent<Animator>() is Animator a && a.bools.Any(b => b.Value)) s += " playing " + string.Join(", ", a.bools.Where(b => b.Value).Select(b => b.Key));
             Console.WriteLine(s);
         }

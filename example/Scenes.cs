@@ -86,7 +86,7 @@ public static class Scenes
         var prefab = Engine.Prefab(MakePlayer(fireball, expBar.gameObject));
         Coin(3, 25);
         ExpBall(5, 25);
-        ExpBall(6, 25);
+        ExpBall(6, 30);
         Pickup(heal, 8);
         Pickup(manaPotion, 9);
 

@@ -98,7 +98,7 @@ namespace UnityEngine
 
     public class Collision2D
     {
-        public readonly Collider2D collider;
+        readonly Collider2D collider;
 
         internal Collision2D(Collider2D collider) => this.collider = collider;
 
@@ -107,7 +107,7 @@ namespace UnityEngine
 
     public static class Physics2D
     {
-        public static Vector2 gravity = new Vector2(0, -9.81f);
+        internal static readonly Vector2 gravity = new Vector2(0, -9.81f);
         internal static readonly HashSet<(int, int)> ignored = new HashSet<(int, int)>();
         internal static HashSet<(Collider2D, Collider2D)> contacts = new HashSet<(Collider2D, Collider2D)>();
 

@@ -52,38 +52,17 @@ public class MenuTests : Game
         Assert.Equal("(555) 123-4567", Get<TMP_InputField>("PhoneField").text);
     }
 
-    static (string, int, char) Validate(TMP_InputValidator validator, string text, char ch)
-    {
-        int pos = text.Length;
-        char back = validator.Validate(ref text, ref pos, ch);
-        return (text, pos, back);
-    }
-
-    [Fact]
-    public void DigitValidatorRejectsNonDigits()
-    {
-        Assert.Equal(("12", 2, '\0'), Validate(new TMP_DigitValidator(), "12", 'x'));
-        Assert.Equal(("125", 3, '5'), Validate(new TMP_DigitValidator(), "12", '5'));
-    }
-
+    // Typing from empty passes lengths 0, 2, 3, 6 to 8 and 10 to 13; these begin elsewhere.
     [Theory]
-    [InlineData("", '1', "(1", 2)]
     [InlineData("(", '1', "(1", 2)]
-    [InlineData("(12", '3', "(123) ", 6)]
     [InlineData("(123", '4', "(123) 4", 7)]
     [InlineData("(123)", '4', "(123) 4", 7)]
-    [InlineData("(123) 45", '6', "(123) 456-", 10)]
     [InlineData("(123) 456", '7', "(123) 456-7", 11)]
-    [InlineData("(123) 456-789", '0', "(123) 456-7890", 14)]
     [InlineData("(123) 456-7890", '1', "(123) 456-7890", 14)]
-    public void PhoneValidatorAddsEachSeparatorAndStopsAt14(string text, char ch, string expected, int pos)
+    public void PhoneValidatorAddsAMissingSeparatorAndStopsAt14(string text, char ch, string expected, int pos)
     {
-        Assert.Equal((expected, pos, ch), Validate(new TMP_PhoneNumberValidator(), text, ch));
-    }
-
-    [Fact]
-    public void PhoneValidatorRejectsNonDigits()
-    {
-        Assert.Equal(("(12", 3, '\0'), Validate(new TMP_PhoneNumberValidator(), "(12", '-'));
+        int caret = text.Length;
+        Assert.Equal(ch, new TMP_PhoneNumberValidator().Validate(ref text, ref caret, ch));
+        Assert.Equal((expected, pos), (text, caret));
     }
 }

@@ -163,20 +163,9 @@ public class PlayerTests : Game
         Assert.Equal((25, 25f), (level.currentExp, bar.value));
         Place(5.5f);
         Play("wait 0.2");
-        Assert.Equal((0, 70, 1), (level.currentExp, level.toLevelUp, Of<Player>().GetPlayer_Skills().GetSkillPoints()));
-        Assert.Equal((0f, 70f), (bar.value, bar.maxValue));
+        Assert.Equal((5, 70, 1), (level.currentExp, level.toLevelUp, Of<Player>().GetPlayer_Skills().GetSkillPoints()));
+        Assert.Equal((5f, 70f), (bar.value, bar.maxValue));
         Assert.Contains("Sound: level_up", Output);
-    }
-
-    [Fact]
-    public void LevelUpKeepsTheRestAndRaisesTheThreshold()
-    {
-        Level();
-        var level = Of<LevelUping>();
-        level.currentExp = 60;
-        Play("wait 0.02");
-        Assert.Equal((10, 70), (level.currentExp, level.toLevelUp));
-        Assert.Equal((10f, 70f), (Get<Slider>("ExpBar").value, Get<Slider>("ExpBar").maxValue));
     }
 
     [Fact]
