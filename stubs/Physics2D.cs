@@ -28,14 +28,13 @@ namespace UnityEngine
 
         public void MovePosition(Vector2 position) => target = position;
 
-        internal void Step(float dt, List<Collider2D> colliders)
+        internal void Step(float dt, List<Collider2D> colliders, List<Collider2D> solids)
         {
             if (target is Vector2 p) transform.position = new Vector3(p.x, p.y, transform.position.z);
             target = null;
             var v = (velocity + (Physics2D.gravity * gravityScale + force) * dt) * (1 / (1 + drag * dt));
             force = Vector2.zero;
             var own = colliders.Where(c => !c.isTrigger && c.attachedRigidbody == this).ToList();
-            var solids = colliders.Where(c => !c.isTrigger && c.attachedRigidbody == null).ToList();
             float dx = Sweep(own, solids, 0, v.x * dt);
             transform.position += new Vector3(dx, 0);
             float dy = Sweep(own, solids, 1, v.y * dt);
@@ -150,7 +149,8 @@ namespace UnityEngine
         internal static void Step(float dt)
         {
             var colliders = Colliders();
-            foreach (var body in Engine.Objects.SelectMany(g => g.components).OfType<Rigidbody2D>()) body.Step(dt, colliders);
+            var solids = colliders.Where(c => !c.isTrigger && c.attachedRigidbody == null).ToList();
+            foreach (var body in Engine.Objects.SelectMany(g => g.components).OfType<Rigidbody2D>()) body.Step(dt, colliders, solids);
             var now = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
