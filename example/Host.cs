@@ -3,6 +3,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using Cinemachine;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -71,11 +72,15 @@ public static class Host
     // What the screen shows: each active object with its position and what it draws.
     static void Look()
     {
-        Console.WriteLine($"== {SceneManager.GetActiveScene().name}, time scale {Time.timeScale}, cursor {(Cursor.visible ? "shown" : "hidden")} {Cursor.texture?.name}");
+        Console.WriteLine($"== {SceneManager.GetActiveScene().name}, screen {Screen.width} x {Screen.height} {(Screen.fullScreen ? "full screen" : "windowed")}, volume {AudioListener.volume:0.##}, time scale {Time.timeScale}, cursor {(Cursor.visible ? "shown" : "hidden")} {Cursor.texture?.name}");
         foreach (var g in Engine.Objects)
         {
             var p = g.transform.position;
             string s = $"{g.name} ({p.x:0.##}, {p.y:0.##})";
+            if (g.transform.localScale.x < 0) s += " facing left";
+            if (g.transform is RectTransform rt && (rt.pivot.x != 0.5f || rt.pivot.y != 0.5f)) s += $" pivot ({rt.pivot.x:0.##}, {rt.pivot.y:0.##})";
+            if (g.GetComponent<LayoutElement>() is LayoutElement le && le.enabled) s += " wraps";
+            if (g.GetComponent<CinemachineVirtualCameraBase>() is CinemachineVirtualCameraBase cam && cam.Follow != null) s += " follows " + cam.Follow.gameObject.name;
             if (g.GetComponent<Slider>() is Slider sl) s += $" slider {sl.value:0.##} of {sl.minValue:0.##}..{sl.maxValue:0.##}";
             if (g.GetComponent<Text>() is Text t) s += $" \"{t.text}\"";
             if (g.GetComponent<TextMeshProUGUI>() is TextMeshProUGUI tm) s += $" \"{tm.text}\"";

@@ -42,9 +42,10 @@ public static class Scenes
         Ui<TMP_InputField>("PhoneField", canvas).inputValidator = new TMP_PhoneNumberValidator();
     }
 
-    // Objects are made in the order the scripts' Updates must run: the pause menu before the game
-    // screens (Escape there closes them, not pauses), those before the cursor's GameManager, the
-    // NPC before the dialogue box (the E that ends a talk doesn't start it again).
+    // Objects are made in the order the scripts' Updates must run: the shop before the pause menu
+    // (Escape there closes the shop, then pauses), that before the game screens (Escape there
+    // closes them, not pauses), those before the cursor's GameManager, the NPC before the dialogue
+    // box (the E that ends a talk doesn't start it again).
     public static void BuildLevel()
     {
         // The project's layer collision matrix: feet meet only the ground; zones and pickups meet
@@ -60,7 +61,7 @@ public static class Scenes
         Solid("Wall", -20.5f, 2, 1, 4, Ground);
         Solid("Wall", 70.5f, 3, 1, 6, Ground);
         Solid("Spikes", 24, 0.15f, 0.8f, 0.3f, 0).tag = "Spikes";
-        Solid("MapEnd", -5, -7.5f, 4, 1, 0).tag = "MapEnd";
+        Solid("MapEnd", 25, -7.5f, 100, 1, 0).tag = "MapEnd";
 
         var canvas = Ui("Canvas", null);
         var health = Ui<HealthBar>("HealthBar", canvas);
@@ -90,6 +91,7 @@ public static class Scenes
         Pickup(heal, 8);
         Pickup(manaPotion, 9);
 
+        var shop = Ui<ShopManager>("Shop", canvas);
         var pause = Ui<PauseMenu>("PauseCanvas", canvas);
         pause.pauseMenu = Ui("PauseMenu", pause);
         var death = player.GetComponent<PlayerDeath>();
@@ -126,7 +128,6 @@ public static class Scenes
         mouse.InventoryScript = gameScreens;
         mouse.cursorArrow = new Texture2D { name = "arrow" };
 
-        var shop = Ui<ShopManager>("Shop", canvas);
         mouse.ShopManager = shop;
         shop.inventory = inventory;
         shop.CoinsTXT2 = coinsLabel;
@@ -255,7 +256,8 @@ public static class Scenes
         var shoting = p.AddComponent<Shoting>();
         var level = p.AddComponent<LevelUping>();
         var death = p.AddComponent<PlayerDeath>();
-        p.AddComponent<PlayerImmortality>().spriteRenderer = sprite;
+        var immortality = p.AddComponent<PlayerImmortality>();
+        immortality.spriteRenderer = sprite;
         p.AddComponent<PlayerSave>();
         player.rb = rb;
         player.anim = anim;
@@ -275,6 +277,7 @@ public static class Scenes
         level.expBar = expBar;
         death.PC = player;
         death.animator = anim;
+        Set(death, "immortalityTime", immortality.immortalityTime);
         return p;
     }
 

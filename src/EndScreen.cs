@@ -24,9 +24,12 @@ public class EndScreen : MonoBehaviour
 
     void Update()
     {
+        if (playerDeath == null && GameObject.FindWithTag("Player"))
+            playerDeath = GameObject.FindWithTag("Player").GetComponent<PlayerDeath>();
+
         if (FinalEnemy.isDead) 
         {
-            playSound.PlayCamera(6);
+            if (!endScreen.activeSelf) playSound.PlayCamera(6);
             PauseMenu.isPaused = true;
             endScreen.SetActive(true);
         }

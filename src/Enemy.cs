@@ -81,6 +81,8 @@ public class Enemy : MonoBehaviour
         isDead = true;
         GetComponent<Collider2D>().enabled = false;
         this.enabled = false;
+        shoting = GameObject.FindWithTag("Player").GetComponent<Shoting>();
+        playerDeath = GameObject.FindWithTag("Player").GetComponent<PlayerDeath>();
         shoting.GainMana(20);
         playerDeath.GainHealth(15);
         GameObject LootD = Instantiate(LootDrop, transform.position, Quaternion.identity);

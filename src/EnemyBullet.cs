@@ -27,7 +27,7 @@ public class EnemyBullet : MonoBehaviour
         this.EnemyShoting = GameObject.Find("dragon_frog").GetComponent<EnemyShoting>();
         if (other.gameObject.CompareTag("Player")) 
         {
-            GameObject.Find("Player").GetComponent<PlayerDeath>().DeacreaseHealth(EnemyShoting.shootDamage);
+            other.GetComponent<PlayerDeath>().DeacreaseHealth(EnemyShoting.shootDamage);
         }
 
         Destroy(gameObject);

@@ -18,7 +18,7 @@ public class ExpBallScript : MonoBehaviour
     {
         if (other.gameObject.CompareTag("Player"))
         {
-
+            LevelUping = other.GetComponent<LevelUping>();
             LevelUping.expGaintrigger = true;
             AudioSource.PlayClipAtPoint(coinSound, transform.position);
             AddExp();

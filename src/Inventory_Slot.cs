@@ -43,13 +43,14 @@ public class Inventory_Slot : MonoBehaviour
         icon.sprite = null;
         icon.enabled = false;
         removeButton.interactable = false;
+        itemSpawnPrefab = null;
     }
 
     public void OnRemoveButton()
     {
-        Inventory.instance.Remove(item);
         spawn = GetComponent<Spawn>();
         spawn.SpawnDroppedItem(itemSpawnPrefab);
+        Inventory.instance.Remove(item);
     }
 
     public void DestroyItem()

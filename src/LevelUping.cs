@@ -16,7 +16,6 @@ public class LevelUping : MonoBehaviour
     void Awake()
     {
         ExpBar = GameObject.Find("ExpBar").GetComponent<ExpBar>();
-        ExpBallScript = GameObject.Find("SmallExpBall").GetComponent<ExpBallScript>();
         
     }
 

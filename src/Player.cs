@@ -183,7 +183,7 @@ public class Player : MonoBehaviour
             CheckKnockback();
 
         }
-        if (DialogueManager.isTalking == true)
+        if (DialogueManager.isTalking == true || PauseMenu.isPaused == true)
         {
             horizontalDirection = 0f;
             anim.SetBool("isRunning", false);

@@ -13,6 +13,7 @@ public class PlayerImmortality : MonoBehaviour
     void Start()
     {
         IsImmortal = false;
+        Physics2D.IgnoreLayerCollision(12, 11, false);
     }
 
     public IEnumerator Immortality()

@@ -14,6 +14,7 @@ public class Spawn : MonoBehaviour
     public void SpawnDroppedItem(GameObject item)
     {
         Player = GameObject.FindGameObjectWithTag("Player").GetComponent<Player>();
+        player = Player.transform;
 
         if(Player.isFacingLeft == true)
         {

@@ -18,4 +18,14 @@ public class Testing : MonoBehaviour
     {
         skilltree_Script.SetPlayerSkills(player.GetPlayer_Skills());
     }
+
+    //Pass a respawned player's skills to the skill tree
+    private void Update()
+    {
+        if (player == null && GameObject.FindWithTag("Player"))
+        {
+            player = GameObject.FindWithTag("Player").GetComponent<Player>();
+            skilltree_Script.SetPlayerSkills(player.GetPlayer_Skills());
+        }
+    }
 }

@@ -20,6 +20,7 @@ namespace UnityEngine
         static readonly List<(GameObject go, float at)> doomed = new List<(GameObject, float)>();
         static readonly List<Routine> routines = new List<Routine>();
         static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
+        static readonly HashSet<string> printed = new HashSet<string>();
 
         sealed class Routine
         {
@@ -41,6 +42,7 @@ namespace UnityEngine
             Time.timeScale = 1;
             Input.Clear();
             Physics2D.ignored.Clear();
+            printed.Clear();
             Load(0);
         }
 
@@ -51,11 +53,17 @@ namespace UnityEngine
             return go;
         }
 
-        // Runs script code; an exception is printed with its stack, as Unity's console does.
+        // Runs script code; an exception is printed with its stack, each distinct one once, as
+        // Unity's console does with Collapse on.
         public static void Run(Action action)
         {
             try { action(); }
-            catch (Exception e) { Console.WriteLine(e); }
+            catch (Exception e) { Report(e); }
+        }
+
+        static void Report(Exception e)
+        {
+            if (printed.Add(e.ToString())) Console.WriteLine(e);
         }
 
         // One frame: Start where due, Update, animators, coroutines, then FixedUpdate and a physics
@@ -153,7 +161,7 @@ namespace UnityEngine
         static void Step(Routine r)
         {
             try { r.done = !r.steps.MoveNext(); }
-            catch (Exception e) { r.done = true; Console.WriteLine(e); }
+            catch (Exception e) { r.done = true; Report(e); }
             r.frame = frame;
             r.until = !r.done && r.steps.Current is WaitForSeconds w ? Time.time + w.seconds : 0;
         }

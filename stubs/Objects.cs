@@ -51,6 +51,8 @@ namespace UnityEngine
             foreach (var type in components.Where(t => !typeof(Transform).IsAssignableFrom(t))) AddComponent(type);
         }
 
+        public bool activeSelf => active;
+
         public bool activeInHierarchy => active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public void SetActive(bool value)

@@ -68,8 +68,9 @@ public class EnemyTests : Game
         Play("press Mouse0");
         Assert.Equal(20, Get<Slider>("BossHealthBar").value);
         Play("wait 1", "press Mouse0");
+        Play("wait 0.1");
         Assert.NotNull(GameObject.Find("Victory"));
-        Assert.Contains("Sound: victory", Output);
+        Assert.Single(Output.Split('\n'), line => line == "Sound: victory");
     }
 
     [Fact]

@@ -43,8 +43,8 @@ public class PlayerTests : Game
     public void NothingMovesWhilePausedOrTalking()
     {
         Level();
-        Play("press Escape", "hold D", "wait 0.3", "release D");
-        Assert.Equal(0, Player.transform.position.x, 2);
+        Play("hold D", "press Escape", "release D", "wait 5");
+        Assert.InRange(Player.transform.position.x, 0, 0.2f);
         Play("press Escape");
         Place(17);
         Play("wait 0.1", "press E", "hold D", "wait 0.3");
@@ -109,14 +109,23 @@ public class PlayerTests : Game
         Assert.Equal(85, Get<Slider>("HealthBar").value);
         Assert.Contains("Sound: hurt", Output);
         Assert.Equal(Color.red, Of<SpriteRenderer>().color);
+        Place(22);
+        Play("wait 0.1");
+        Place(24);
+        Play("wait 0.1");
+        Assert.Equal(85, Of<PlayerDeath>().currentHealth);
         Play("wait 5");
         Assert.Equal(Color.white, Of<SpriteRenderer>().color);
         var first = Player;
-        Place(-5);
-        Play("wait 3");
+        Place(0);
+        Play("hold A", "wait 2", "release A", "wait 2");
         Assert.True(first == null);
         Assert.Equal("Player(Clone)", Player.name);
         Assert.Equal(0, Player.transform.position.x, 2);
+        Of<PlayerDeath>().currentHealth = 10;
+        Place(24);
+        Play("wait 0.1");
+        Assert.NotNull(GameObject.Find("DeadScreen"));
     }
 
     [Fact]
@@ -150,6 +159,13 @@ public class PlayerTests : Game
         Assert.Null(GameObject.Find("DeadScreen"));
         Assert.False(PauseMenu.isPaused);
         Assert.Equal(Player.transform, LevelManager.instance.cam.Follow);
+        Place(enemy.position.x);
+        Play("wait 0.1");
+        Assert.Equal(75, Of<PlayerDeath>().currentHealth);
+        Place(5.5f);
+        Play("wait 0.2", "press U", "click Fireball");
+        Assert.Equal(5, Of<LevelUping>().currentExp);
+        Assert.True(Of<Player>().canThrowFireball());
     }
 
     [Fact]

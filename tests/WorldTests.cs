@@ -84,7 +84,7 @@ public class WorldTests : Game
         Play("press Escape");
         Place(9.5f);
         Of<Shoting>().currentMana = 50;
-        Play("wait 0.1", "press I", "click Slot1");
+        Play("wait 0.1", "press I", "click Slot1", "click Slot1");
         Assert.Equal(85, Of<Shoting>().currentMana);
     }
 
@@ -130,9 +130,6 @@ public class WorldTests : Game
         Play("click CloseShop");
         Assert.Null(GameObject.Find("ShopWindow"));
         Assert.Equal(1, Time.timeScale);
-        Play("press E", "press Escape");
-        Assert.Null(GameObject.Find("ShopWindow"));
-        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
@@ -159,7 +156,9 @@ public class WorldTests : Game
     public void PauseMenuPausesResumesAndLeaves()
     {
         Level();
-        Play("press Escape");
+        Place(12);
+        Play("wait 0.1", "press E", "press Escape");
+        Assert.Null(GameObject.Find("ShopWindow"));
         Assert.NotNull(GameObject.Find("PauseMenu"));
         Assert.Equal((0.1f, true), (Time.timeScale, PauseMenu.isPaused));
         Play("press Escape");
