@@ -67,8 +67,7 @@ public class EnemyTests : Game
         golem.currentHealth = 60;
         Play("press Mouse0");
         Assert.Equal(20, Get<Slider>("BossHealthBar").value);
-        Play("wait 1", "press Mouse0");
-        Play("wait 0.1");
+        Play("wait 1", "press Mouse0", "wait 0.1");
         Assert.NotNull(GameObject.Find("Victory"));
         Assert.Single(Output.Split('\n'), line => line == "Sound: victory");
     }
