@@ -181,7 +181,6 @@ public static class Scenes
         var (patrol, body, _) = Creature("PatrolEnemy", -13, 1, 1, 100, coin, exp);
         var walk = patrol.gameObject.AddComponent<EnemyPatrol>();
         walk.rb = patrol.rb;
-        walk.speed = 100;
         walk.groundLayers = 1 << Ground;
         walk.groundCheck = Obj("GroundCheck", 0.6f, -0.5f, patrol).transform;
         walk.bodyCollider = body;

@@ -21,6 +21,7 @@ public class AwokeScriptt : MonoBehaviour
   
     private void OnTriggerEnter2D(Collider2D other) 
     {
+        if (!other.gameObject.CompareTag("Player")) return;
         Awoke = true;
         GameObject.FindWithTag("Player").GetComponent<PlaySound>().PlayCamera(4);
         BossHealthBar.SetActive(true);
@@ -28,7 +29,8 @@ public class AwokeScriptt : MonoBehaviour
 
     private void OnTriggerExit2D(Collider2D other) 
     {
-        GameObject.FindWithTag("Player").GetComponent<PlaySound>().PlayCamera(5);
+        if (!other.gameObject.CompareTag("Player")) return;
+        other.GetComponent<PlaySound>().PlayCamera(5);
         BossHealthBar.SetActive(false);
     }
 

@@ -93,6 +93,7 @@ public class Enemy : MonoBehaviour
 
     public void Knockback(int direction) 
     {
+        knockback = true;
         knockbackStartTime = Time.time;
         rb.velocity = new Vector2(knockbackSpeed.x * direction, knockbackSpeed.y);
     }
@@ -103,7 +104,6 @@ public class Enemy : MonoBehaviour
         {
             knockback = false;
             rb.velocity = new Vector2 (0.0f, rb.velocity.y);
-            Knockback(1);
         }
     }
 }

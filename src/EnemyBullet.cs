@@ -13,7 +13,7 @@ public class EnemyBullet : MonoBehaviour
         this.FrogEnemy = GameObject.Find("dragon_frog").GetComponent<FrogEnemy>();
         Rigidbody2D rb = GetComponent<Rigidbody2D>();
 
-        if (this.FrogEnemy.isFacingRight) 
+        if (isFacingRight) 
             rb.velocity = new Vector2(bulletForce, 0);
         else 
         {

@@ -13,7 +13,7 @@ public class EnemyFlipShoting : MonoBehaviour
         this.EnemyWatch = GameObject.Find("Golem").GetComponent<EnemyWatch>();
         Rigidbody2D rb = GetComponent<Rigidbody2D>();
 
-        if (this.EnemyWatch.isFlipped) 
+        if (isFacingRight) 
             rb.velocity = new Vector2(bulletForce, 0);
         else 
         {

@@ -23,7 +23,7 @@ public class EnemyMeleAttack : MonoBehaviour
     {
         isAttacking = true;  
 
-        Vector3 pos = transform.position + (transform.right * attackOffset.x) + (transform.right * attackOffset.y);
+        Vector3 pos = transform.position + (transform.right * attackOffset.x) + (transform.up * attackOffset.y);
         Collider2D[] colInfo = Physics2D.OverlapCircleAll(pos, attackRange, attackMask);
 
         foreach (Collider2D col in colInfo) 

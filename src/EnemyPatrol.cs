@@ -40,7 +40,7 @@ public class EnemyPatrol : MonoBehaviour
         {
             Flip();  
         }
-        rb.velocity = new Vector2(speed * Time.fixedDeltaTime, rb.velocity.y);
+        rb.velocity = new Vector2(speed, rb.velocity.y);
     }
 
     void Flip() 

@@ -22,9 +22,7 @@ public class EnemyShoting : MonoBehaviour
                 isAttacking = true;    
                 anim.SetTrigger("isAttacking");       
                 StartCoroutine(AttackCharge(1));
-                Shoot();
                 nextAttackTime = Time.time + 1f / attackRate;
-                isAttacking = false;
             }          
         }
     }
@@ -39,6 +37,8 @@ public class EnemyShoting : MonoBehaviour
     IEnumerator AttackCharge(float seconds)
     {
         yield return new WaitForSeconds(seconds);
+        Shoot();
+        isAttacking = false;
     }
 
 }

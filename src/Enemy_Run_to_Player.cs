@@ -33,7 +33,7 @@ public class Enemy_Run_to_Player : StateMachineBehaviour
             player = GameObject.FindGameObjectWithTag("Player").transform;
         }
 
-        if (!EnemyMeleAttack.isAttacking || !this.EnemyFlipShot.isAttacking)
+        if (!EnemyMeleAttack.isAttacking && !this.EnemyFlipShot.isAttacking)
         {
             EnemyWatch.LookAtPlayer();
             Vector2 target = new Vector2(player.position.x, rb.position.y);

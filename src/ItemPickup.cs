@@ -6,14 +6,14 @@ public class ItemPickup : Interactable
 
     void OnTriggerEnter2D(Collider2D other)
     {
-        Interact();
+        if (other.gameObject.CompareTag("Player"))
+            Interact();
 
     }
 
     public void Interact()
     {
         PickUp();
-        Destroy(gameObject);
     }
 
     void PickUp()

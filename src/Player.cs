@@ -263,13 +263,6 @@ public class Player : MonoBehaviour
         knockback = true;
         knockbackStartTime = Time.time;
 
-        if(isFacingLeft)
-        {
-            direction = -1;
-        }
-        else{
-            direction = 1;
-        }
         rb.velocity = new Vector2(knockbackSpeed.x * direction , knockbackSpeed.y);
     }
 

@@ -102,33 +102,33 @@ public class PlayerDeath : MonoBehaviour
         {
         if (collision.gameObject.CompareTag("Enemy") == true)
         {
-            Damage(25);
+            Damage(25, collision.gameObject.transform.position.x);
             healthBar.SetHealth(currentHealth);
         }
 
         if (collision.gameObject.CompareTag("Spikes") == true)
         {
-            Damage(15);
+            Damage(15, collision.gameObject.transform.position.x);
             healthBar.SetHealth(currentHealth);
         }
         }
 
         if (collision.gameObject.CompareTag("MapEnd") == true)
         {
-            Damage(10);
+            Damage(10, collision.gameObject.transform.position.x);
             Destroy(gameObject);
             LevelManager.instance.Respawn();
            
         }
     }
 
-    private void Damage(int attackDetails)
+    private void Damage(int attackDetails, float attackerPositionX)
     {
         DeacreaseHealth(attackDetails);
 
         int direction;
 
-        if (attackDetails < transform.position.x)
+        if (attackerPositionX < transform.position.x)
         {
             direction = 1;
 
@@ -164,6 +164,7 @@ public class PlayerDeath : MonoBehaviour
     public void LoadPlayer()
     {
         PlayerData data = SaveSystem.LoadPlayer();
+        if (data == null) return;
 
         Vector3 position;
         position.x = data.position[0];

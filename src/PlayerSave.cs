@@ -7,7 +7,7 @@ public class PlayerSave : MonoBehaviour
     public void LoadPlayer()
     {
         PlayerData data = SaveSystem.LoadPlayer();
-
+        if (data == null) return;
 
         loadedhealth = data.health;
 

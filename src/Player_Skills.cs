@@ -104,7 +104,7 @@ public class Player_Skills
     // then take the ability points and unlock the skill 
     public bool TryUnlockSkill(SkillType skillType)
     {
-        if (CanUnlock(skillType))
+        if (CanUnlock(skillType) && !isSkillUnlocked(skillType))
         {
             // Example: with MeleDmgUp_1 locked, MeleDmgUp_2 fails CanUnlock and returns false with
             // points untouched; with MeleDmgUp_1 unlocked but 0 points, it also returns false.

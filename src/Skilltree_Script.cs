@@ -83,8 +83,7 @@ public class Skilltree_Script : MonoBehaviour
     // back to skill tree else if unlock dont found the skill / error happend do the warning
     private void Unlocking(Player_Skills.SkillType skillType)
     {
-        // Owned skills are skipped because TryUnlockSkill would still pass CanUnlock and take a
-        // point for them; clicking an owned skill therefore shows no warning either.
+        // Owned skills are skipped, so clicking an owned skill shows no warning.
         if (!player_Skills.isSkillUnlocked(skillType))
         {
             // False means a missing prerequisite or zero points, and both show the same warning.

@@ -29,8 +29,8 @@ public class Tooltip : MonoBehaviour
         else
         {
             headerField.gameObject.SetActive(true);
-            headerField.text = header;
         }
+        headerField.text = header;
 
         contentField.text = content;
     }

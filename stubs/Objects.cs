@@ -128,6 +128,7 @@ namespace UnityEngine
         }
 
         public Vector3 right => rotation * Vector3.right;
+        public Vector3 up => rotation * Vector3.up;
 
         internal IEnumerable<GameObject> Hierarchy() => children.ToList().SelectMany(c => c.Hierarchy()).Prepend(gameObject);
     }

@@ -10,10 +10,10 @@ public class EnemyTests : Game
         Level();
         var patrol = Get<EnemyPatrol>("PatrolEnemy");
         Play("wait 4");
-        Assert.Equal((-100f, -1f), (patrol.speed, patrol.transform.localScale.x));
+        Assert.Equal((-2f, -1f), (patrol.speed, patrol.transform.localScale.x));
         Assert.InRange(patrol.transform.position.x, -9, -6);
         Play("wait 7");
-        Assert.Equal((100f, 1f), (patrol.speed, patrol.transform.localScale.x));
+        Assert.Equal((2f, 1f), (patrol.speed, patrol.transform.localScale.x));
         Assert.InRange(patrol.transform.position.x, -19.5f, -16);
     }
 
@@ -24,9 +24,11 @@ public class EnemyTests : Game
         var frog = Get<FrogEnemy>("dragon_frog");
         Place(27.5f);
         Play("wait 0.3");
+        Assert.Equal(100, Of<PlayerDeath>().currentHealth);
+        Play("wait 1");
         Assert.Equal(90, Of<PlayerDeath>().currentHealth);
         Assert.False(frog.isFacingRight);
-        Play("wait 2");
+        Play("wait 3");
         Assert.True(frog.isFacingRight);
         Assert.True(frog.spriteRenderer.flipX);
         Assert.Equal(-1, frog.ShootCircle.transform.localScale.x);
@@ -53,6 +55,11 @@ public class EnemyTests : Game
         Place(40);
         Play("wait 0.1");
         Assert.Contains("Sound: boss_left", Output);
+        Assert.Null(GameObject.Find("BossHealthBar"));
+        Place(50);
+        Play("wait 0.1");
+        Of<PlayerDeath>().currentHealth = 10;
+        Play("wait 6");
         Assert.Null(GameObject.Find("BossHealthBar"));
     }
 

@@ -104,7 +104,10 @@ public class PlayerTests : Game
     {
         Level();
         Place(22);
-        Play("hold D", "wait 0.5", "release D");
+        Play("hold D");
+        while (Of<PlayerDeath>().currentHealth == 100) Play("wait 0.02");
+        Assert.Equal(-10, Of<Player>().rb.velocity.x);
+        Play("wait 0.3", "release D");
         Assert.Equal(85, Of<PlayerDeath>().currentHealth);
         Assert.Equal(85, Get<Slider>("HealthBar").value);
         Assert.Contains("Sound: hurt", Output);
@@ -202,6 +205,7 @@ public class PlayerTests : Game
         Level();
         Play("press Escape", "click Load");
         Assert.Contains("Save file not found in " + saves + "/player.fun", Output);
+        Assert.DoesNotContain("Exception", Output);
     }
 
     [Fact]

@@ -59,8 +59,8 @@ public class WorldTests : Game
         Assert.Equal(3, skills.GetSkillPoints());
         Assert.True(skills.TryUnlockSkill(MeleDmgUp_1));
         Assert.True(skills.TryUnlockSkill(MeleDmgUp_2));
-        Assert.True(skills.TryUnlockSkill(MeleDmgUp_1));
-        Assert.Equal((0, 2, 6), (skills.GetSkillPoints(), unlocks, changes));
+        Assert.False(skills.TryUnlockSkill(MeleDmgUp_1));
+        Assert.Equal((1, 2, 5), (skills.GetSkillPoints(), unlocks, changes));
     }
 
     [Fact]
@@ -73,19 +73,24 @@ public class WorldTests : Game
         Assert.True(Get<Image>("Icon1").enabled);
         Assert.Equal("Heal Potion", Get<Image>("Icon1").sprite.name);
         Assert.Equal("Mana Potion", Get<Window>("Slot2").header);
-        Play("click Remove2", "press Escape");
-        Assert.Equal(9.5f, GameObject.Find("Mana Potion(Clone)").transform.position.x, 2);
-        Of<PlayerDeath>().currentHealth = 50;
-        Play("press I", "click Slot1");
-        Assert.Contains("Using Heal Potion", Output);
-        Assert.Equal(85, Of<PlayerDeath>().currentHealth);
+        Play("press Escape");
+        Place(27);
+        Play("press I", "click Remove1", "press Escape", "wait 0.1");
+        Assert.Equal(28, GameObject.Find("Heal Potion(Clone)").transform.position.x, 2);
+        Assert.Equal(new[] { "Mana Potion" }, Inventory.instance.items.Select(i => i.name));
+        Of<Shoting>().currentMana = 50;
+        Play("press I", "click Slot1", "click Slot1");
+        Assert.Contains("Using Mana Potion", Output);
+        Assert.Equal(85, Of<Shoting>().currentMana);
         Assert.Empty(Inventory.instance.items);
         Assert.False(Get<Image>("Icon1").enabled);
         Play("press Escape");
-        Place(9.5f);
-        Of<Shoting>().currentMana = 50;
-        Play("wait 0.1", "press I", "click Slot1", "click Slot1");
-        Assert.Equal(85, Of<Shoting>().currentMana);
+        Place(28);
+        Play("wait 0.02", "press I");
+        Of<PlayerDeath>().currentHealth = 50;
+        Play("click Slot1");
+        Assert.Contains("Using Heal Potion", Output);
+        Assert.Equal(85, Of<PlayerDeath>().currentHealth);
     }
 
     [Fact]
@@ -95,7 +100,10 @@ public class WorldTests : Game
         var potion = Get<ItemPickup>("Heal Potion").item;
         for (int i = 0; i < 20; i++) Assert.True(Inventory.instance.Add(potion));
         Assert.False(Inventory.instance.Add(potion));
+        Place(8.5f);
+        Play("wait 0.1");
         Assert.Equal(20, Inventory.instance.items.Count);
+        Assert.NotNull(GameObject.Find("Heal Potion"));
     }
 
     [Fact]
