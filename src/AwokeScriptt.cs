@@ -23,7 +23,7 @@ public class AwokeScriptt : MonoBehaviour
     {
         if (!other.gameObject.CompareTag("Player")) return;
         Awoke = true;
-        GameObject.FindWithTag("Player").GetComponent<PlaySound>().PlayCamera(4);
+        other.GetComponent<PlaySound>().PlayCamera(4);
         BossHealthBar.SetActive(true);
     }
 

@@ -10,7 +10,6 @@ public class EnemyBullet : MonoBehaviour
 
     public void StartShoot(bool isFacingRight) 
     {
-        this.FrogEnemy = GameObject.Find("dragon_frog").GetComponent<FrogEnemy>();
         Rigidbody2D rb = GetComponent<Rigidbody2D>();
 
         if (isFacingRight) 

@@ -10,7 +10,6 @@ public class EnemyFlipShoting : MonoBehaviour
 
     public void StartShoot(bool isFacingRight) 
     {
-        this.EnemyWatch = GameObject.Find("Golem").GetComponent<EnemyWatch>();
         Rigidbody2D rb = GetComponent<Rigidbody2D>();
 
         if (isFacingRight) 
