@@ -85,8 +85,8 @@ public class Enemy : MonoBehaviour
         playerDeath = GameObject.FindWithTag("Player").GetComponent<PlayerDeath>();
         shoting.GainMana(20);
         playerDeath.GainHealth(15);
-        GameObject LootD = Instantiate(LootDrop, transform.position, Quaternion.identity);
-        GameObject ExpD = Instantiate(ExpDrop, transform.position, Quaternion.identity);
+        Instantiate(LootDrop, transform.position, Quaternion.identity);
+        Instantiate(ExpDrop, transform.position, Quaternion.identity);
 
         Destroy(gameObject, 0.10f);
     }

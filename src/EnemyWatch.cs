@@ -11,19 +11,14 @@ public class EnemyWatch : MonoBehaviour
     }
     public void LookAtPlayer()
     {
-        Vector3 flipped = transform.localScale;
-        flipped.z *= -1f;
-        
         if (transform.position.x > player.position.x && isFlipped)
         {
-            transform.localScale = flipped;
             transform.localScale = new Vector3(0.8855438f, 0.8371216f, 1f);
             isFlipped = false;   
         }
 
         else if (transform.position.x < player.position.x && !isFlipped)
         {
-            transform.localScale = flipped;
             transform.localScale = new Vector3(-0.8855438f, 0.8371216f, 1f);
             isFlipped = true;
         }
