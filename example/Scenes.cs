@@ -216,7 +216,7 @@ public static class Scenes
         {
             states = new[]
             {
-                ("Asleep", (string)null, new StateMachineBehaviour[] { new AwokeScript() }),
+                ("Asleep", null, new StateMachineBehaviour[] { new AwokeScript() }),
                 ("Awake", "isAwoken", new StateMachineBehaviour[] { new Enemy_Run_to_Player() }),
             },
             events = new[] { ("isCharging", 1f, "Tryattack"), ("isCharging_Range", 0.5f, "Shoot") },

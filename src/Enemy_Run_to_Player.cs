@@ -41,7 +41,7 @@ public class Enemy_Run_to_Player : StateMachineBehaviour
             rb.MovePosition(newPos);
         }
 
-        EnemyMeleAttack.nextAttackTime = (Time.time + 1f) * 1f; 
+        EnemyMeleAttack.nextAttackTime = Time.time + 1f;
         if (Vector2.Distance(player.position, rb.position) <= attackRange && EnemyMeleAttack.nextAttackTime >= EnemyMeleAttack.readyToAttack)
         {
             this.EnemyFlipShot.isAttacking = true;

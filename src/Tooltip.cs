@@ -44,7 +44,7 @@ public class Tooltip : MonoBehaviour
 
         // The layout element is active only while either text is longer than characterWrapLimit
         // characters, so its size settings apply just to long text.
-        layoutElement.enabled = (headerLength > characterWrapLimit || contentLength > characterWrapLimit) ? true : false;
+        layoutElement.enabled = headerLength > characterWrapLimit || contentLength > characterWrapLimit;
 
         Vector2 position = Input.mousePosition;
 
