@@ -49,7 +49,7 @@ public class FrogEnemy : MonoBehaviour
         {
             isIdle = true;
             isJumping = false;
-            rb.velocity = new Vector2(jumpForceX * 0,jumpForceY * 0);
+            rb.velocity = Vector2.zero;
             anim.SetBool("isJumping", false);
         }
         else if (transform.position.y > lastYPos && !isGrounded && !isIdle) 

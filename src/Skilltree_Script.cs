@@ -195,7 +195,7 @@ public class Skilltree_Script : MonoBehaviour
             foreach (Image image in skillUnlockPath.linkImageArray)
             {
                 //Changes the path of the lined gray which is not being able to unlock
-                image.color = new Color(.5f, .5f, .5f);
+                image.color = Color.gray;
             }
 
         }
