@@ -122,9 +122,9 @@ public class PlayerDeath : MonoBehaviour
         }
     }
 
-    private void Damage(int attackDetails, float attackerPositionX)
+    private void Damage(int amount, float attackerPositionX)
     {
-        DeacreaseHealth(attackDetails);
+        DeacreaseHealth(amount);
 
         int direction;
 

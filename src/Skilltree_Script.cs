@@ -160,7 +160,7 @@ public class Skilltree_Script : MonoBehaviour
     //For unlocking visuals /checks each skill is being unlocked /if notunlocked Check if we are able to unlock next skill tree
     //Else ist too far away from that lays in by checking the paths 
     //if we have ability point can be unlocked and seen from that
-    public void UpdateVisuals(GameObject gameObject, Player_Skills.SkillType skillType)
+    public void UpdateVisuals(GameObject skillIcon, Player_Skills.SkillType skillType)
     {
         //Display the visuals when these object are being unlocked
         
@@ -168,7 +168,7 @@ public class Skilltree_Script : MonoBehaviour
         {
             // An unlocked skill returns here, before the path pass, so link paths are refreshed
             // only by calls for skills still locked.
-            gameObject.GetComponent<Image>().color = Color.white;
+            skillIcon.GetComponent<Image>().color = Color.white;
             return;
         }
         else
@@ -176,13 +176,13 @@ public class Skilltree_Script : MonoBehaviour
             if (player_Skills.CanUnlock(skillType))
             {
                 //Changes color if we are allowed to unlock skill 
-                gameObject.GetComponent<Image>().color = Color.gray;
+                skillIcon.GetComponent<Image>().color = Color.gray;
             }
             else
             {
                 // Darker than the gray of an unlockable skill; with the current requirements only
                 // MeleDmgUp_2 lands here, while MeleDmgUp_1 is locked.
-                gameObject.GetComponent<Image>().color = new Color(.3f, .3f, .3f);
+                skillIcon.GetComponent<Image>().color = new Color(.3f, .3f, .3f);
             }
         }
 
