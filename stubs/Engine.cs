@@ -70,7 +70,7 @@ namespace UnityEngine
         // step, and at its end the destroys and scene load that it asked for.
         public static void Frame()
         {
-            float dt = 0.02f * Time.timeScale;
+            float dt = Time.fixedDeltaTime * Time.timeScale;
             Time.deltaTime = dt;
             Time.time += dt;
             frame++;
